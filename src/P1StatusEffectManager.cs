@@ -34,7 +34,7 @@ public class P1StatusEffectManager : MonoBehaviour
         {
             effectManagerP2 = GetComponent<P2StatusEffectManager>();
         }
-        else
+        else if (effectManagerP2 == null)
         {
             Debug.LogWarning("Missing P2StatusEffectManager Script");
         }

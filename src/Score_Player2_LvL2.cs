@@ -125,7 +125,7 @@ public class Score_Player2_LvL2 : MonoBehaviour
 
             FindObjectOfType<AudioManager>().Play("P2_pickingUp");
             bierImageP2.enabled = true;
-            // Bier has no decrement here, yet its shared counter is reset to 1 on death.
+            // Bier is not on player 2's list, so no counter goes down here.
             AddScoreBier();
             Destroy(other.gameObject);
         }
@@ -134,8 +134,8 @@ public class Score_Player2_LvL2 : MonoBehaviour
 
             FindObjectOfType<AudioManager>().Play("P2_pickingUp");
             papierImageP2.enabled = true;
-            // PapierCount_LvL2.papierAmount is decremented here but not reset in the death branch,
-            // unlike the other Level 2 counters.
+            // PapierCount_LvL2.papierAmount is reset to 1 in the death branch, like the other
+            // Level 2 counters.
             PapierCount_LvL2.papierAmount--;
             AddScorePapier();
             Destroy(other.gameObject);
@@ -201,11 +201,11 @@ public class Score_Player2_LvL2 : MonoBehaviour
             ScoreMilch = 0;
             ScoreWein = 0;
             ScoreBier = 0;
-            // These resets must mirror the door condition below: 2 Mehl, 1 Milch, 1 Wein.
+            // These resets must mirror the door condition below: 2 Mehl, 1 Milch, 1 Wein, 1 Papier.
             MehlCount_LvL2_P2.mehlAmountP2 = 2;
             MilchCount_LvL2_P2.milchAmountP2 = 1;
             WeinCount_LvL2_P2.weinAmountP2 = 1;
-            BierCount_LvL2.bierAmount = 1;
+            PapierCount_LvL2.papierAmount = 1;
             isCollectedP2 = false;
         }
         //Funktion: Wenn man 2 Mehl hat, dann wird um den Mehl Text ein grüner Rahmen gemacht, ...
