@@ -237,12 +237,15 @@ public class ScorePlayer1_LvL2 : MonoBehaviour
         // and only a death sets isCollectedP1 back to false.
         if (ScoreMehl >= 1 && ScoreMilch >= 2 && ScoreWein >= 1 && ScoreBier >= 1)
         {
-           FindObjectOfType<AudioManager>().Play("door");
+            // The door sound plays once, when the list becomes complete.
+            if (!isCollectedP1)
+            {
+                FindObjectOfType<AudioManager>().Play("door");
+            }
             isCollectedP1 = true;
             doorRechts.enabled = true;
             doorLinks.enabled = true;
             pfeil.gameObject.SetActive(true);
-            FindObjectOfType<AudioManager>().StopPlaying("door");
         }
     }
 

@@ -219,12 +219,15 @@ public class ScorePlayer1_LvL3 : MonoBehaviour
         // back to false.
         if (ScoreMilch >= 1 && ScoreWein >= 3 && ScoreBier >= 2)
         {
-            FindObjectOfType<AudioManager>().Play("door");
+            // The door sound plays once, when the list becomes complete.
+            if (!isCollectedP1)
+            {
+                FindObjectOfType<AudioManager>().Play("door");
+            }
             isCollectedP1 = true;
             doorRechts.enabled = true;
             doorLinks.enabled = true;
             pfeil.gameObject.SetActive(true);
-            FindObjectOfType<AudioManager>().StopPlaying("door");
         }
     }
 

@@ -249,14 +249,15 @@ public class Score_Player2_LvL2 : MonoBehaviour
         // Funktion: Wenn man die 5 Items hat, welche für Level 2 benötigt werden, ...
         if (ScoreMehl >= 2 && ScoreMilch >= 1 && ScoreWein >= 1 && ScorePapier >= 1)
         {
-            // Play and StopPlaying on the same frame, repeated every frame while the list is met,
-            // so the door sound is stopped as soon as it starts.
-            FindObjectOfType<AudioManager>().Play("door");
+            // The door sound plays once, when the list becomes complete.
+            if (!isCollectedP2)
+            {
+                FindObjectOfType<AudioManager>().Play("door");
+            }
             isCollectedP2 = true;
             doorRechts.enabled = true;
             doorLinks.enabled = true;
             pfeil.gameObject.SetActive(true); // ... dann wird der Pfeil um den Spieler angezeigt.
-            FindObjectOfType<AudioManager>().StopPlaying("door");
         }
 
 

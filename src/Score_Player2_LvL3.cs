@@ -229,16 +229,16 @@ public class Score_Player2_LvL3 : MonoBehaviour
         // Wine and beer are not needed to open the exit.
         if (ScoreMehl >= 2 && ScoreMilch >= 1 && ScorePapier >= 3)
         {
-            FindObjectOfType<AudioManager>().Play("door");
+            // The door sound plays once, when the list becomes complete.
+            if (!isCollectedP2)
+            {
+                FindObjectOfType<AudioManager>().Play("door");
+            }
             isCollectedP2 = true;
 
             doorRechts.enabled = true;
             doorLinks.enabled = true;
             pfeil.gameObject.SetActive(true);
-
-            // This stop follows the play call in the same frame, and the block repeats every frame
-            // while the list stays complete.
-            FindObjectOfType<AudioManager>().StopPlaying("door");
         }
     }
 
