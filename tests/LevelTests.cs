@@ -30,6 +30,8 @@ public class LevelTests
         }
     }
 
+    public static readonly TheoryData<int, int> LevelsAndPlayers = new TheoryData<int, int> { { 4, 1 }, { 4, 2 }, { 5, 1 }, { 5, 2 }, { 6, 1 }, { 6, 2 } };
+
     static string Stem(string tag)
     {
         return tag == "Toilettenpapier" ? "Papier" : tag;
@@ -127,12 +129,7 @@ public class LevelTests
     }
 
     [Theory]
-    [InlineData(4, 1)]
-    [InlineData(4, 2)]
-    [InlineData(5, 1)]
-    [InlineData(5, 2)]
-    [InlineData(6, 1)]
-    [InlineData(6, 2)]
+    [MemberData(nameof(LevelsAndPlayers))]
     public void AnItemCountsForThePlayerWithAFrameAtTheTargetAndAPlusPastIt(int level, int player)
     {
         Play.Start(level);
@@ -155,12 +152,7 @@ public class LevelTests
     }
 
     [Theory]
-    [InlineData(4, 1)]
-    [InlineData(4, 2)]
-    [InlineData(5, 1)]
-    [InlineData(5, 2)]
-    [InlineData(6, 1)]
-    [InlineData(6, 2)]
+    [MemberData(nameof(LevelsAndPlayers))]
     public void TheWholeListOpensTheDoorsAndShowsThePlayersArrow(int level, int player)
     {
         Play.Start(level);
@@ -181,12 +173,7 @@ public class LevelTests
     }
 
     [Theory]
-    [InlineData(4, 1)]
-    [InlineData(4, 2)]
-    [InlineData(5, 1)]
-    [InlineData(5, 2)]
-    [InlineData(6, 1)]
-    [InlineData(6, 2)]
+    [MemberData(nameof(LevelsAndPlayers))]
     public void FinishWithTheWholeListAndNoDrainStopsTheTimerAndShowsTheEndScreen(int level, int player)
     {
         Play.Start(level);
@@ -268,12 +255,7 @@ public class LevelTests
     }
 
     [Theory]
-    [InlineData(4, 1)]
-    [InlineData(4, 2)]
-    [InlineData(5, 1)]
-    [InlineData(5, 2)]
-    [InlineData(6, 1)]
-    [InlineData(6, 2)]
+    [MemberData(nameof(LevelsAndPlayers))]
     public void AtZeroHealthThePlayerDropsItsItemsLosesItsListAndRespawns(int level, int player)
     {
         Play.Start(level);

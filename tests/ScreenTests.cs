@@ -4,6 +4,22 @@ using Xunit;
 
 public class ScreenTests
 {
+    // Escape shows the panel and freezes time; Escape, or Escape and then Resume, hides it again.
+    static void PauseAndResume(string menu, string panel)
+    {
+        Play.Press(KeyCode.Escape);
+        Assert.True(Play.Find(panel).activeSelf);
+        Assert.Equal(0f, Time.timeScale);
+        Play.Press(KeyCode.Escape);
+        Assert.False(Play.Find(panel).activeSelf);
+        Assert.Equal(1f, Time.timeScale);
+
+        Play.Press(KeyCode.Escape);
+        Play.Click(menu, "Resume");
+        Assert.False(Play.Find(panel).activeSelf);
+        Assert.Equal(1f, Time.timeScale);
+    }
+
     [Fact]
     public void LoadingOpensTheTitleScreenAfterSixSecondsOfGameTime()
     {
@@ -38,17 +54,7 @@ public class ScreenTests
     public void EscapeShowsTheMainMenuAndFreezesTimeUntilEscapeOrResume()
     {
         Play.Start(3);
-        Play.Press(KeyCode.Escape);
-        Assert.True(Play.Find("MainMenuUI").activeSelf);
-        Assert.Equal(0f, Time.timeScale);
-        Play.Press(KeyCode.Escape);
-        Assert.False(Play.Find("MainMenuUI").activeSelf);
-        Assert.Equal(1f, Time.timeScale);
-
-        Play.Press(KeyCode.Escape);
-        Play.Click("MainMenu", "Resume");
-        Assert.False(Play.Find("MainMenuUI").activeSelf);
-        Assert.Equal(1f, Time.timeScale);
+        PauseAndResume("MainMenu", "MainMenuUI");
     }
 
     [Fact]
@@ -138,17 +144,7 @@ public class ScreenTests
     {
         Play.Start(4);
         Program.Wait(3.1f);
-        Play.Press(KeyCode.Escape);
-        Assert.True(Play.Find("PauseMenuUI").activeSelf);
-        Assert.Equal(0f, Time.timeScale);
-        Play.Press(KeyCode.Escape);
-        Assert.False(Play.Find("PauseMenuUI").activeSelf);
-        Assert.Equal(1f, Time.timeScale);
-
-        Play.Press(KeyCode.Escape);
-        Play.Click("PauseMenu", "Resume");
-        Assert.False(Play.Find("PauseMenuUI").activeSelf);
-        Assert.Equal(1f, Time.timeScale);
+        PauseAndResume("PauseMenu", "PauseMenuUI");
 
         Play.Press(KeyCode.Escape);
         Play.Click("PauseMenu", "LoadMenu");

@@ -1,5 +1,5 @@
-// A plain stand-in for the parts of Unity's UI, TextMeshPro and Vector Graphics packages that the
-// game's scripts call; it is not those packages.
+// A plain stand-in for the Unity engine that lets the game's scripts run; it is not the engine.
+// The parts of its UI, TextMeshPro and Vector Graphics packages that the scripts call.
 namespace UnityEngine.UI
 {
     /// <summary>
