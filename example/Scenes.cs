@@ -150,10 +150,10 @@ public static class Scenes
     }
 
     /// <summary>
-    /// Fills each empty public field of the scripts that holds an object, as the inspector would: with what is
-    /// given under its name, else this object's own component of that type, else the object named
-    /// like the field, else that script on another object of the scene, else a new object named after
-    /// the field (a UI part made so starts hidden).
+    /// Fills each empty public field of the scripts that holds an object, as the inspector would:
+    /// with what is given under its name, else this object's own component of that type, else the
+    /// object named like the field, else that script on another object of the scene, else a new
+    /// object named after the field (a UI part made so starts hidden).
     /// </summary>
     static void Wire(GameObject gameObject, Dictionary<string, object> given)
     {
